@@ -1,0 +1,21 @@
+using SolraTor.Recon;
+using Android.Gms.Ads;
+using SolraTor.Recon.Droid;
+
+namespace solrator.recon.droid
+{
+    public class VideoHelper : IVideoAdHelper
+    {
+        public void ShowVideo()
+        {
+            // Builds a fresh interstitial on each call from the static context that MainActivity
+            // sets in OnCreate.
+            var ad = new InterstitialAd(MainActivity.MainContext);
+            ad.AdUnitId = "YOUR_AD_UNIT_ID";
+            var requestbuilder = new AdRequest.Builder();
+
+            ad.LoadAd(requestbuilder.Build());
+            ad.Show();
+        }
+    }
+}
