@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace SolraTor.Recon.Core
+{
+    public class MyEntry : Entry
+    {
+    }
+}

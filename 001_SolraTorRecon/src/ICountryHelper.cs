@@ -1,0 +1,7 @@
+namespace SolraTor.Recon
+{
+    public interface ICountryHelper
+    {
+        string GetCurrentCountryCode();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SolraTor.Recon
+{
+    public interface IFileHelper
+    {
+        string GetLocalFilePath(string filename);
+    }
+}

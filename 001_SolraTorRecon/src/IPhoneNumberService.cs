@@ -1,0 +1,7 @@
+namespace SolraTor.Recon
+{
+    public interface IPhoneNumberService
+    {
+        string GetMyPhoneNumber();
+    }
+}
