@@ -16,7 +16,10 @@ namespace SolraTor.Recon.Core
         void OnTextChanged(object sender, TextChangedEventArgs e)
         {
             var entry = (Entry)sender;
-            entry.Text = entry.Text?.ToUpper();
+            if (entry.Text != entry.Text?.ToUpper())
+            {
+                entry.Text = entry.Text.ToUpper();
+            }
         }
     }
 }
