@@ -1,27 +1,15 @@
-using System.Net;
-using System.Net.Sockets;
 using SolraTor.Recon.Core;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SolraTor.Recon.Tests;
 
 public class ReconCoreTests
 {
-    static string FreeUrl()
-    {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        return "http://127.0.0.1:" + port + "/";
-    }
-
     [Fact]
     public void ReportThenQueryAgainstTheServer()
     {
-        ReconCore.ServerUrl = FreeUrl();
+        var phoneServer = ReconCore.ServerUrl;
+        ReconCore.ServerUrl = Phone.FreeUrl();
         using (var server = new ReconServer.Server(ReconCore.ServerUrl))
         {
             Assert.False(ReconCore.IsReportedStolen("AB1234"));
@@ -33,5 +21,6 @@ public class ReconCoreTests
 
         Assert.False(ReconCore.RegisterStolenVehicle(1, "AB1234", "José Pérez", "12345678-9", "jose@correo.cl"));
         Assert.Null(ReconCore.IsReportedStolen("AB1234"));
+        ReconCore.ServerUrl = phoneServer;
     }
 }

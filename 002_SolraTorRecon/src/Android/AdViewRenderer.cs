@@ -2,11 +2,11 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Android.Gms.Ads;
 using SolraTor.Recon.Core;
-using SolraTor.Recon.Android;
+using SolraTor.Recon.Droid;
 using Android.Widget;
 using Android.Views;
 [assembly: ExportRenderer (typeof(SolraTor.Recon.Core.AdControlView), typeof(AdViewRenderer))]
-namespace SolraTor.Recon.Android
+namespace SolraTor.Recon.Droid
 {
 	public class AdViewRenderer: ViewRenderer<SolraTor.Recon.Core.AdControlView, AdView>
 	{

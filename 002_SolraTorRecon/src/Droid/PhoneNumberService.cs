@@ -1,6 +1,7 @@
 using Android.Telephony;
 using SolraTor.Recon;
 
+[assembly: Xamarin.Forms.Dependency(typeof(solrator.recon.droid.PhoneNumberService))]
 namespace solrator.recon.droid
 {
     public class PhoneNumberService : IPhoneNumberService

@@ -2,6 +2,7 @@ using SolraTor.Recon;
 using Android.Gms.Ads;
 using SolraTor.Recon.Droid;
 
+[assembly: Xamarin.Forms.Dependency(typeof(solrator.recon.droid.VideoHelper))]
 namespace solrator.recon.droid
 {
     public class VideoHelper : IVideoAdHelper
