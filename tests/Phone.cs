@@ -20,6 +20,7 @@ static class Phone
     public static readonly ReconServer.Server Server;
     public static readonly MainActivity Activity;
     public static readonly TabbedPage Tabs;
+    public static readonly string Launched;
 
     static Phone()
     {
@@ -29,6 +30,28 @@ static class Phone
         Server = new ReconServer.Server(ReconCore.ServerUrl);
         Activity = (MainActivity)Host.Launch(typeof(MainActivity).Assembly);
         Tabs = (TabbedPage)Xamarin.Forms.Application.Current.MainPage;
+        Launched = Said();
+    }
+
+    /// <summary>
+    /// What the stand-ins printed since the last call.
+    /// </summary>
+    public static string Said()
+    {
+        var said = Output.ToString();
+        Output.GetStringBuilder().Clear();
+        return said;
+    }
+
+    /// <summary>
+    /// Runs the action, which waits for its own end, with the server out of reach.
+    /// </summary>
+    public static void ServerDown(Action action)
+    {
+        var url = ReconCore.ServerUrl;
+        ReconCore.ServerUrl = FreeUrl();
+        action();
+        ReconCore.ServerUrl = url;
     }
 
     public static string FreeUrl()
