@@ -98,11 +98,12 @@ public class JobTests
 
         Host.SimCountryIso = "ar";
         Host.LocaleCountry = "AR";
+        Phone.Said();
         new ReportViewModel(UserDialogs.Instance) { Plate = "AR123", FullName = "Ana", PersonalId = "1", Email = "ana@correo.ar" }.RegisterVehicle.Execute(null);
-        Phone.WaitFor(() => Phone.Server.Reports.Last()["plate"] == "AR123");
+        Phone.WaitFor(() => Phone.Output.ToString().Contains("(good.png)"));
         Host.SimCountryIso = "cl";
         Host.LocaleCountry = "CL";
-        Assert.Equal("2", Phone.Server.Reports.Last()["country"]);
+        Assert.Equal(new[] { "2", "AR123" }, new[] { Phone.Server.Reports.Last()["country"], Phone.Server.Reports.Last()["plate"] });
     }
 
     [Fact]
