@@ -49,11 +49,7 @@ public class JobTests
         Phone.WaitFor(() => viewModel.SearchMessage == "Patente ZX98765: Reportado como robado");
         Assert.Contains(Phone.Show(1), view => (view as Label)?.Text == viewModel.SearchMessage);
 
-        Phone.ServerDown(() =>
-        {
-            search.Command.Execute(null);
-            Phone.WaitFor(() => Phone.Output.ToString().Contains("(danger.png) Ha ocurrido algún error, intente mas tarde"));
-        });
+        Phone.TapWithServerDown(search);
         var history = App.Database.GetItemsAsync<Activity>().Result.Skip(rows);
         Assert.Equal(new[] { "good.png", "danger.png" }, history.Select(row => row.VehicleImage));
     }
@@ -81,11 +77,7 @@ public class JobTests
         Assert.Equal(reports, Phone.Server.Reports.Count);
 
         entries[3].Text = "jose@correo.cl";
-        Phone.ServerDown(() =>
-        {
-            report.Command.Execute(null);
-            Phone.WaitFor(() => Phone.Output.ToString().Contains("(danger.png) Ha ocurrido algún error, intente mas tarde"));
-        });
+        Phone.TapWithServerDown(report);
         Assert.Equal("AB12CD3", entries[0].Text);
         Assert.Contains(Phone.Show(2), view => view == report);
 

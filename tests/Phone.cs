@@ -44,17 +44,18 @@ static class Phone
     }
 
     /// <summary>
-    /// Runs the action, which waits for its own end, with the server out of reach.
+    /// Taps the button with the server out of reach and waits for the error dialog.
     /// </summary>
-    public static void ServerDown(Action action)
+    public static void TapWithServerDown(Button button)
     {
         var url = ReconCore.ServerUrl;
         ReconCore.ServerUrl = FreeUrl();
-        action();
+        button.Command.Execute(null);
+        WaitFor(() => Output.ToString().Contains("(danger.png) Ha ocurrido algún error, intente mas tarde"));
         ReconCore.ServerUrl = url;
     }
 
-    public static string FreeUrl()
+    static string FreeUrl()
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
