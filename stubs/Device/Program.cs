@@ -33,7 +33,8 @@ for (var line = Console.ReadLine(); line != null && line != "quit"; line = Conso
         Console.WriteLine("?");
     }
 
-    // Background work ends with the loading dialog; the screen shows after it.
+    // Background work ends with the loading dialog; the view models set their last properties
+    // just after closing it, so the screen waits a moment more before it shows.
     while (UserDialogs.IsLoading)
     {
         Thread.Sleep(20);
