@@ -67,15 +67,18 @@ namespace SolraTor.Recon.ViewModels
                 var localRows = App.Database.GetItemsAsync<Models.Activity>();
                 // A new collection replaces the old one on each refresh, so rows are never
                 // duplicated and the binding sees a single LocalRecords change.
-                LocalRecords = new ObservableCollection<Models.Activity>();
+                var records = new ObservableCollection<Models.Activity>();
                 foreach (var item in localRows.Result)
                 {
-                    LocalRecords.Add(item);
+                    records.Add(item);
                 }
-                // The loading dialog is closed on the worker thread here, not marshalled to the
-                // main thread.
-                _dialogs.HideLoading();
-                IsRefreshing = false;
+                // The list and the loading dialog are updated on the main thread.
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    LocalRecords = records;
+                    _dialogs.HideLoading();
+                    IsRefreshing = false;
+                });
             });
             
         }
