@@ -128,7 +128,7 @@ public class JobTests
 
         Phone.Said();
         DependencyService.Get<IVideoAdHelper>().ShowVideo();
-        Assert.StartsWith("(anuncio intersticial", Phone.Said());
+        Phone.WaitFor(() => Phone.Output.ToString().StartsWith("(anuncio intersticial"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for Google Mobile Ads, which cannot be had here: an ad that is shown prints itself on
-// standard output. A load succeeds at once.
+// standard output. A load succeeds at once, except an interstitial's, which ends a moment later,
+// as over a network, and tells its AdListener.
 using Android.Content;
 using Android.Gms.Ads.Reward;
 
@@ -35,6 +36,13 @@ namespace Android.Gms.Ads
         }
     }
 
+    public class AdListener
+    {
+        public virtual void OnAdLoaded()
+        {
+        }
+    }
+
     public class InterstitialAd
     {
         bool loaded;
@@ -44,10 +52,15 @@ namespace Android.Gms.Ads
         }
 
         public string AdUnitId { get; set; }
+        public AdListener AdListener { get; set; }
 
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
+            Task.Delay(100).ContinueWith(task =>
+            {
+                loaded = true;
+                AdListener?.OnAdLoaded();
+            });
         }
 
         public void Show()

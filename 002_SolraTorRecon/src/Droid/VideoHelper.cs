@@ -10,13 +10,28 @@ namespace solrator.recon.droid
         public void ShowVideo()
         {
             // Builds a fresh interstitial on each call from the static context that MainActivity
-            // sets in OnCreate.
+            // sets in OnCreate, and shows it once it has loaded.
             var ad = new InterstitialAd(MainActivity.MainContext);
             ad.AdUnitId = "YOUR_AD_UNIT_ID";
+            ad.AdListener = new ShowWhenLoaded(ad);
             var requestbuilder = new AdRequest.Builder();
 
             ad.LoadAd(requestbuilder.Build());
-            ad.Show();
+        }
+
+        class ShowWhenLoaded : AdListener
+        {
+            readonly InterstitialAd ad;
+
+            public ShowWhenLoaded(InterstitialAd ad)
+            {
+                this.ad = ad;
+            }
+
+            public override void OnAdLoaded()
+            {
+                ad.Show();
+            }
         }
     }
 }
