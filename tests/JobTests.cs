@@ -101,10 +101,10 @@ public class JobTests
     [Fact]
     public void HistoryListsTheRowsOfTheDatabaseFileAndRefreshes()
     {
+        var viewModel = (HistoryViewModel)Phone.Tabs.Children[2].BindingContext;
         using var file = new SQLiteConnection(Path.Combine(Host.FilesDir, "SolraTorRecon.db3"));
         file.CreateTable<Activity>();
         file.Insert(new Activity { Plate = "HIST001", CreatedOn = DateTime.Now, VehicleState = "Sin reporte de robo", VehicleImage = "good.png" });
-        var viewModel = (HistoryViewModel)Phone.Tabs.Children[2].BindingContext;
         Phone.Show(1);
         Phone.Show(3);
         Phone.WaitFor(() => !viewModel.IsRefreshing);
