@@ -2,6 +2,6 @@ namespace SolraTor.Recon
 {
     public interface IPhoneNumberService
     {
-        string GetMyPhoneNumber();
+        string GetSimCountryCode();
     }
 }

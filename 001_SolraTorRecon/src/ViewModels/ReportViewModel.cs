@@ -132,12 +132,12 @@ namespace SolraTor.Recon.ViewModels
 
         public ReportViewModel(IUserDialogs dialogs)
         {
-            // Country is taken from both the device locale and the phone number service; either
+            // Country is taken from both the device locale and the SIM; either
             // reporting CL counts as Chile.
             countryCode = DependencyService.Get<ICountryHelper>().GetCurrentCountryCode();
-            phoneCountry = DependencyService.Get<IPhoneNumberService>().GetMyPhoneNumber();
+            phoneCountry = DependencyService.Get<IPhoneNumberService>().GetSimCountryCode();
             this._dialogs = dialogs;
-            this.acceptCommand = new Command(SearchPlate);
+            this.acceptCommand = new Command(AcceptConditions);
             this.registerCommand = new Command(RegisterStolenVehicle);
             this.RegisterIsVisible = false;
             this.ConditionsAreVisible = true;
@@ -155,11 +155,11 @@ namespace SolraTor.Recon.ViewModels
 
         }
 
-        public void SearchPlate()
+        public void AcceptConditions()
         {
 
-            // Accepting the conditions starts the video rather than a lookup; the form unlocks
-            // through the subscription above.
+            // Accepting the conditions starts the video; the form unlocks through the subscription
+            // above.
             MessagingCenter.Send(this, "showVideo");
 
             

@@ -6,9 +6,9 @@ namespace solrator.recon.droid
 {
     public class PhoneNumberService : IPhoneNumberService
     {
-        public string GetMyPhoneNumber()
+        public string GetSimCountryCode()
         {
-            // The SIM's ISO country code, upper-cased, is returned instead of a phone number.
+            // The SIM's ISO country code, upper-cased.
             return ((TelephonyManager)Android.App.Application.Context.GetSystemService("phone")).SimCountryIso.ToUpper();
         }
     }
