@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 
-using solrator.recon.droid;
 using SolraTor.Recon;
 using Xamarin.Forms;
 using Android.Gms.Ads.Reward;

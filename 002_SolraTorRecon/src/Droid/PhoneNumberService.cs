@@ -1,8 +1,8 @@
 using Android.Telephony;
 using SolraTor.Recon;
 
-[assembly: Xamarin.Forms.Dependency(typeof(solrator.recon.droid.PhoneNumberService))]
-namespace solrator.recon.droid
+[assembly: Xamarin.Forms.Dependency(typeof(SolraTor.Recon.Droid.PhoneNumberService))]
+namespace SolraTor.Recon.Droid
 {
     public class PhoneNumberService : IPhoneNumberService
     {

@@ -1,9 +1,8 @@
 using SolraTor.Recon;
 using Android.Gms.Ads;
-using SolraTor.Recon.Droid;
 
-[assembly: Xamarin.Forms.Dependency(typeof(solrator.recon.droid.VideoHelper))]
-namespace solrator.recon.droid
+[assembly: Xamarin.Forms.Dependency(typeof(SolraTor.Recon.Droid.VideoHelper))]
+namespace SolraTor.Recon.Droid
 {
     public class VideoHelper : IVideoAdHelper
     {
