@@ -257,7 +257,7 @@ namespace SolraTor.Recon.ViewModels
             {
                 // A string that MailAddress can parse counts as valid, for example "a@b"; only
                 // FormatException is treated as invalid.
-                MailAddress m = new MailAddress(emailaddress);
+                new MailAddress(emailaddress);
 
                 return true;
             }

@@ -22,8 +22,7 @@ namespace SolraTor.Recon.Droid
 			adView = new AdView (global::Xamarin.Forms.Forms.Context);
 			adView.AdSize = adSize;
 			adView.AdUnitId = adUnitId;
-			var adParams = new LinearLayout.LayoutParams (ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
-			adView.LayoutParameters = adParams;
+			adView.LayoutParameters = new LinearLayout.LayoutParams (ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 			adView.LoadAd (new AdRequest.Builder ().Build ());
 			return adView;
 		}

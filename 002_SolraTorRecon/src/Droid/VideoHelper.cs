@@ -13,9 +13,7 @@ namespace SolraTor.Recon.Droid
             var ad = new InterstitialAd(MainActivity.MainContext);
             ad.AdUnitId = "YOUR_AD_UNIT_ID";
             ad.AdListener = new ShowWhenLoaded(ad);
-            var requestbuilder = new AdRequest.Builder();
-
-            ad.LoadAd(requestbuilder.Build());
+            ad.LoadAd(new AdRequest.Builder().Build());
         }
 
         class ShowWhenLoaded : AdListener
